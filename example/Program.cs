@@ -49,6 +49,7 @@ void Touch(string step, GameObject obj) { obj.SendMessage("OnTriggerEnter2D", hi
 LoadScene();
 Show("Start");
 Input.leftButtonDown = true;
+ball.SendMessage("Update");
 ball.SendMessage("FixedUpdate");
 Show("Click");
 Input.leftButtonDown = false;

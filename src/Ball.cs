@@ -8,6 +8,7 @@ public class Ball : MonoBehaviour {
 
 	public float MaxVelocity;
     public float MaxDownward;
+	bool clicked;
 
 
 	// Use this for initialization
@@ -17,11 +18,18 @@ public class Ball : MonoBehaviour {
 	 InitializeColor();
 	}
 	
-	// Update is called once per frame
-	void FixedUpdate ()
+	// Update is called once per frame: a click is kept for the next physics step
+	void Update ()
 	{
 		if(Input.GetMouseButtonDown(0))
+			clicked = true;
+	}
+
+	void FixedUpdate ()
+	{
+		if(clicked)
 			rb2d.AddForce(Vector2.up * intensity);
+		clicked = false;
 
 		// Above MaxVelocity, a fixed downward push of 30 is added each physics step until the rise
 		// slows.

@@ -78,7 +78,7 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		// Set by the engine's part to hold the left button down for a step.
+		// Set by the engine's part to hold the left button down for a frame.
 		public static bool leftButtonDown;
 		public static bool GetMouseButtonDown(int button) => button == 0 && leftButtonDown;
 	}

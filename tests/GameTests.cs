@@ -47,8 +47,14 @@ public class GameTests
 		Start(script);
 		var body = ball.GetComponent<Rigidbody2D>();
 		Input.leftButtonDown = true;
+		ball.SendMessage("Update");
+		Input.leftButtonDown = false;
 		ball.SendMessage("FixedUpdate");
 		Assert.Equal(2, body.velocity.y, 4);
+		ball.SendMessage("FixedUpdate");
+		Assert.Equal(2, body.velocity.y, 4);
+		Input.leftButtonDown = true;
+		ball.SendMessage("Update");
 		ball.SendMessage("FixedUpdate");
 		Assert.Equal(4 - 0.6, body.velocity.y, 4);
 		Input.leftButtonDown = false;
