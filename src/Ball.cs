@@ -48,8 +48,8 @@ public class Ball : MonoBehaviour {
 			{
 				int colorLength = managerScript.Colors.Length;
            		// The int overload excludes the upper bound, so the index stays within Colors.
-           		int randomColor = Random.Range(0,colorLength);
-            	Color newColor =  managerScript.Colors[randomColor];
+           		int randomIndex = Random.Range(0,colorLength);
+            	Color newColor =  managerScript.Colors[randomIndex];
             	SpriteRenderer ballSprite = GetComponent<SpriteRenderer>();
             	ballSprite.color = newColor;
 			}
